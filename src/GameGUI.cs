@@ -121,7 +121,7 @@ public class GameGUI : MonoBehaviour
 	/// deadline to now + 3 s plus the time that was left, so each kill adds about 3 s to the clock.
 	/// Points depend on the seconds since lastshot_time, taken modulo 60: more than 10 s gives a
 	/// flat 10, and 1 to 10 s gives 500/sec (1 s gives 500, 4 s gives 125, 10 s gives 50). Under 1
-	/// s adds nothing. This method never updates lastshot_time.
+	/// s adds nothing. lastshot_time is set to now after scoring, so the next kill counts from this one.
 	/// </summary>
 	public static void score_count()
 	{
@@ -142,7 +142,7 @@ public class GameGUI : MonoBehaviour
 			print("less 10 "+time_div);
 			score+=(int)(time_div);
 		}
-		
+		lastshot_time = Time.timeSinceLevelLoad;
 	}
 	
 	void showbuttons()
@@ -315,15 +315,13 @@ public class GameGUI : MonoBehaviour
 			}
 		}
 		if (Input.touchCount > 0) {
-			// Only the last touch in the list decides istexFire, so a later touch outside the fire
-			// area cancels an earlier one inside it.
+			// Any touch inside the fire area fires, whatever the other touches do.
+			istexFire = false;
 			for (int i = 0; i < Input.touchCount; i++) {
 			
 				Touch iport = Input.GetTouch (i);
 				if (rectFire.Contains (iport.position))
 					istexFire = true;
-				else
-					istexFire = false;
 			}
 		} else 
 			istexFire = false;

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Fbtwiiter : MonoBehaviour {
+	public static bool show_splash;
+}
