@@ -85,7 +85,7 @@ namespace UnityEngine {
 
 		// One frame: Awake, Start and Update; due invokes and coroutines; one OnGUI pass; then
 		// destroys and a pending level load.
-		public static void Frame () {
+		static void Frame () {
 			Time.deltaTime = 0.05f * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
