@@ -119,7 +119,7 @@ public class GameGUI : MonoBehaviour
 	/// <summary>
 	/// Static, so other scripts can call it per kill without a GameGUI reference. It resets the
 	/// deadline to now + 3 s plus the time that was left, so each kill adds about 3 s to the clock.
-	/// Points depend on the seconds since lastshot_time, taken modulo 60: more than 10 s gives a
+	/// Points depend on the whole seconds since lastshot_time: more than 10 s gives a
 	/// flat 10, and 1 to 10 s gives 500/sec (1 s gives 500, 4 s gives 125, 10 s gives 50). Under 1
 	/// s adds nothing. lastshot_time is set to now after scoring, so the next kill counts from this one.
 	/// </summary>
@@ -129,7 +129,7 @@ public class GameGUI : MonoBehaviour
 
 		total_time +=timepassed;
 		float hit_count = Time.timeSinceLevelLoad-lastshot_time;
-		int sec = (int)(hit_count%60);
+		int sec = (int)(hit_count);
 		if(sec >10){
 			print(">10");
 			score+=10;
@@ -191,7 +191,7 @@ public class GameGUI : MonoBehaviour
 		
 		
 		
-		if (Input.GetKeyDown ("escape")) {
+		if (Input.GetKeyDown ("escape") && !isGameOver && !isGameEnd) {
 			isQuit = true;
 			Time.timeScale = 0;
 		

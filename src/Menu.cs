@@ -92,6 +92,8 @@ public class Menu : MonoBehaviour
 		// It is ignored while the buy popup is open and on loading or "coming" screens.
 		if (Input.GetKeyDown ("escape")) {
 			if(showMain){
+				if(!isQuit)
+					soundAlreadyMuted = muted;
 				isQuit = true;
 			}else if(showLevels){
 				showLevels= false;

@@ -9,8 +9,8 @@ public class Stagmanager : MonoBehaviour {
 	void Start () {
 		run = false;
 		create_stag = true;
-		// First spawn after 60 seconds, then one every 5 seconds.
-		InvokeRepeating ("newstag",60,5);
+		// A second stag joins after 60 seconds. Each stag is replaced 5 seconds after it leaves.
+		Invoke ("newstag",60);
 
 	}
 

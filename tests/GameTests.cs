@@ -49,8 +49,10 @@ public class GameTests : Play {
 		Host.Wait (1);
 		Assert.Contains ("BestScore = 5", Prefs);
 		Assert.Contains ("Best_total = 10", Prefs);
+		Host.Key ("escape");
 		Tap ("restart");
-		Assert.Contains ("label 00:29", Shown);
+		Host.Wait (1);
+		Assert.Contains ("label 00:28", Shown);
 		Assert.Contains ("ads: interstitial 0 shown", Logged);
 		Host.Wait (30);
 		Tap ("menu");
@@ -213,6 +215,8 @@ public class GameTests : Play {
 		int before = Stags;
 		Host.Wait (1);
 		Assert.Equal (before + 1, Stags);
+		Host.Wait (60);
+		Assert.InRange (Stags, 0, 2);
 	}
 
 	[Fact]
