@@ -14,9 +14,6 @@ public class Hit_Body : AS_BulletHiter{
     private int scene_no;
     public bool startRunningAway = true;
     public int randRunAwayPoint = 1;
-    public Hit_Body()
-    {
-    }
     void Start() {
         // Clears the shared alert flag so a fresh deer starts calm, even if an earlier one
         // triggered it.
