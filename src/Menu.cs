@@ -135,11 +135,11 @@ public class Menu : MonoBehaviour
 				}
 
 
-				if (GUI.Button (new Rect ((float)(Screen.width * 0.085f), (float)(Screen.height * 0.54f), Screen.width * 0.08f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles [40])) {
+				if (GUI.Button (new Rect (Screen.width * 0.085f, Screen.height * 0.54f, Screen.width * 0.08f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles [40])) {
 					AudioSource.PlayClipAtPoint(playClickSound, transform.position);
 					Application.OpenURL("http://ixrivan.example/privacy-policy/");
 				}
-				if (GUI.Button (new Rect ((float)(Screen.width * 0.185f), (float)(Screen.height * 0.54f), Screen.width * 0.08f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles [36])) {
+				if (GUI.Button (new Rect (Screen.width * 0.185f, Screen.height * 0.54f, Screen.width * 0.08f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles [36])) {
 					// With no valid session, the first tap only logs in, and the share dialog
 					// needs another tap.
 					if (FacebookAndroid.isSessionValid ()){
@@ -154,16 +154,16 @@ public class Menu : MonoBehaviour
 						FacebookAndroid.loginWithReadPermissions(new string[]{"email", "user_birthday", "user_friends"});
 					}
 				}
-				if (GUI.Button (new Rect ((float)(Screen.width * 0.285f), (float)(Screen.height * 0.54f), Screen.width * 0.08f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles[37])) {
+				if (GUI.Button (new Rect (Screen.width * 0.285f, Screen.height * 0.54f, Screen.width * 0.08f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles[37])) {
 					Prime31.TwitterAndroid.showLoginDialog(false);
 				}
-				if(GUI.Button(new Rect((float)(Screen.width*0.65f), (float)(Screen.height*0.3f), Screen.width*0.3f,Screen.height*0.12f),string.Empty,guiSkin.customStyles[4])){
+				if(GUI.Button(new Rect(Screen.width*0.65f, Screen.height*0.3f, Screen.width*0.3f,Screen.height*0.12f),string.Empty,guiSkin.customStyles[4])){
 					AudioSource.PlayClipAtPoint(playClickSound, transform.position);
 					showMain = false;
 					showLevels = true;
 				}
 				if(!muted){
-					if(GUI.Button(new Rect((float)(Screen.width*0.89f), (float)(Screen.height*0.04f), Screen.width*0.08f,Screen.height*0.1f),string.Empty,guiSkin.customStyles[38])){
+					if(GUI.Button(new Rect(Screen.width*0.89f, Screen.height*0.04f, Screen.width*0.08f,Screen.height*0.1f),string.Empty,guiSkin.customStyles[38])){
 						GetComponent<AudioSource>().volume = 0.0f;
 						muted = true;
 						AudioListener.pause= true;
@@ -171,7 +171,7 @@ public class Menu : MonoBehaviour
 						PlayerPrefs.Save ();
 					}
 				}else if(muted){
-					if(GUI.Button(new Rect((float)(Screen.width*0.89f), (float)(Screen.height*0.04f), Screen.width*0.08f,Screen.height*0.1f),string.Empty,guiSkin.customStyles[39])){
+					if(GUI.Button(new Rect(Screen.width*0.89f, Screen.height*0.04f, Screen.width*0.08f,Screen.height*0.1f),string.Empty,guiSkin.customStyles[39])){
 						GetComponent<AudioSource>().volume = 0.8f;
 						AudioListener.pause= false;
 						muted = false;
@@ -180,11 +180,11 @@ public class Menu : MonoBehaviour
 					}
 				}
 
-				if(GUI.Button(new Rect((float)(Screen.width*0.65f), (float)(Screen.height*0.45f), Screen.width*0.3f,Screen.height*0.12f),string.Empty,guiSkin.customStyles[5])){
+				if(GUI.Button(new Rect(Screen.width*0.65f, Screen.height*0.45f, Screen.width*0.3f,Screen.height*0.12f),string.Empty,guiSkin.customStyles[5])){
 					AudioSource.PlayClipAtPoint(playClickSound, transform.position);
 					Application.OpenURL("https://play.google.com/store/search?q=pub%3AIxriVan");
 				}
-				if(GUI.Button(new Rect((float)(Screen.width*0.65f), (float)(Screen.height*0.75f), Screen.width*0.3f,Screen.height*0.12f),string.Empty,guiSkin.customStyles[6])){
+				if(GUI.Button(new Rect(Screen.width*0.65f, Screen.height*0.75f, Screen.width*0.3f,Screen.height*0.12f),string.Empty,guiSkin.customStyles[6])){
 					// Quitting mutes sound while the dialog is up. soundAlreadyMuted records that
 					// the player had already muted, so Cancel leaves it muted.
 					isQuit = true;
@@ -198,10 +198,10 @@ public class Menu : MonoBehaviour
 					}
 				}
 
-				if (GUI.Button (new Rect ((float)(Screen.width * 0.65f), (float)(Screen.height * 0.6f), Screen.width * 0.3f, Screen.height * 0.12f), string.Empty, guiSkin.customStyles [20])) {
+				if (GUI.Button (new Rect (Screen.width * 0.65f, Screen.height * 0.6f, Screen.width * 0.3f, Screen.height * 0.12f), string.Empty, guiSkin.customStyles [20])) {
 					Application.OpenURL("https://play.google.com/store/apps/details?id=com.ixrivan.DeerHunting");
 				}
-				if (GUI.Button (new Rect ((float)(Screen.width * 0.1), (float)(Screen.height * 0.71f), Screen.width * 0.25f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles [30])) {
+				if (GUI.Button (new Rect ((float)(Screen.width * 0.1), Screen.height * 0.71f, Screen.width * 0.25f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles [30])) {
 					if(PlayGameServices.isSignedIn()){
 						// The leaderboard is requested in both branches. When not signed in,
 						// authentication is started first.
@@ -232,7 +232,7 @@ public class Menu : MonoBehaviour
 				AudioSource.PlayClipAtPoint(playClickSound, transform.position);
 			}
 
-			if(GUI.Button(new Rect((float)(Screen.width*0.075f), (float)(Screen.height*0.275f), Screen.width*0.35f,Screen.height*0.625f),string.Empty,guiSkin.customStyles[12])){
+			if(GUI.Button(new Rect(Screen.width*0.075f, Screen.height*0.275f, Screen.width*0.35f,Screen.height*0.625f),string.Empty,guiSkin.customStyles[12])){
 				showWeapons=true;
 				showLevels= false;
 				mapNum=1;
@@ -242,7 +242,7 @@ public class Menu : MonoBehaviour
 			}
 			// Map 2 costs 500 coins. With fewer coins a tap does nothing and shows no message.
 			if (PlayerPrefs.GetInt ("Map2Status") == 0) {
-				if (GUI.Button (new Rect ((float)(Screen.width * 0.55f), (float)(Screen.height * 0.275f), Screen.width * 0.35f, Screen.height * 0.625f), string.Empty, guiSkin.customStyles [23])) {
+				if (GUI.Button (new Rect (Screen.width * 0.55f, Screen.height * 0.275f, Screen.width * 0.35f, Screen.height * 0.625f), string.Empty, guiSkin.customStyles [23])) {
 					if (PlayerPrefs.GetInt ("BestScore") >= 500) {
 						PlayerPrefs.SetInt ("BestScore", (PlayerPrefs.GetInt ("BestScore") - 500));
 						PlayerPrefs.SetInt ("Map2Status", 1);
@@ -250,7 +250,7 @@ public class Menu : MonoBehaviour
 						is_purchase= false;
 					}
 				}
-			} else if (GUI.Button (new Rect ((float)(Screen.width * 0.55f), (float)(Screen.height * 0.275f), Screen.width * 0.35f, Screen.height * 0.625f), string.Empty, guiSkin.customStyles [28])) {
+			} else if (GUI.Button (new Rect (Screen.width * 0.55f, Screen.height * 0.275f, Screen.width * 0.35f, Screen.height * 0.625f), string.Empty, guiSkin.customStyles [28])) {
 				showWeapons = true;
 				showLevels = false;
 				mapNum = 2;
@@ -303,7 +303,7 @@ public class Menu : MonoBehaviour
 					showLevels= true;
 					AudioSource.PlayClipAtPoint(playClickSound, transform.position);
 				}
-				if(GUI.Button(new Rect((float)(Screen.width*0.075f), (float)(Screen.height*0.275f), Screen.width*0.375f,Screen.height*0.6f),string.Empty,guiSkin.customStyles[13])){
+				if(GUI.Button(new Rect(Screen.width*0.075f, Screen.height*0.275f, Screen.width*0.375f,Screen.height*0.6f),string.Empty,guiSkin.customStyles[13])){
 					// The first gun only starts map 1 (scene 2). From map 2 it opens the "gun
 					// coming" screen instead.
 					if(mapNum==1){
@@ -324,10 +324,10 @@ public class Menu : MonoBehaviour
 					}
 				}
 				if (PlayerPrefs.GetInt ("Weapon2Status") == 0) {
-					if (GUI.Button (new Rect ((float)(Screen.width * 0.55f), (float)(Screen.height * 0.275f), Screen.width * 0.375f, Screen.height * 0.6f), string.Empty, guiSkin.customStyles [24])) {
+					if (GUI.Button (new Rect (Screen.width * 0.55f, Screen.height * 0.275f, Screen.width * 0.375f, Screen.height * 0.6f), string.Empty, guiSkin.customStyles [24])) {
 						is_purchase = true;
 					}
-				} else if (GUI.Button (new Rect ((float)(Screen.width * 0.55f), (float)(Screen.height * 0.275f), Screen.width * 0.375f, Screen.height * 0.6f), string.Empty, guiSkin.customStyles [29])) {
+				} else if (GUI.Button (new Rect (Screen.width * 0.55f, Screen.height * 0.275f, Screen.width * 0.375f, Screen.height * 0.6f), string.Empty, guiSkin.customStyles [29])) {
 					PlayerPrefs.SetInt ("CurrentWeapon", 1);
 					PlayerPrefs.Save();
 					if(mapNum==1){
