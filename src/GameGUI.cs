@@ -43,15 +43,14 @@ public class GameGUI : MonoBehaviour
 	public GameObject hideSniper;
 	
 	public static float total_time;
-	public static float timepassed;
+	public static float time_left;
 	private float pausetime;
 	bool wave_invoke;
 	int scene_no;
 	public static int score;
 	bool isQuit;
-	bool score_added;
+	bool score_unsaved;
 	bool hide_buttons;
-	bool is_invoke;
 	public static float lastshot_time;
 	
 	
@@ -103,7 +102,7 @@ public class GameGUI : MonoBehaviour
 		wave_invoke = true;
 		// True means the totals for this session have not been saved yet. Every end path clears it
 		// before adding, so totals are added at most once per load.
-		score_added = true;
+		score_unsaved = true;
 		// Wave 1 needs 2 kills. Each later wave sets its own target in Update.
 		Hit_Body.killed = 0;
 		Hit_Body.total = 2;
@@ -112,7 +111,6 @@ public class GameGUI : MonoBehaviour
 		// with 0 delay runs it on a later frame, so a tap that is already in progress can't hit
 		// them.
 		hide_buttons = true;
-		is_invoke = true;
 	}
 	
 	
@@ -127,18 +125,17 @@ public class GameGUI : MonoBehaviour
 	{
 		total_time = Time.timeSinceLevelLoad+3;
 
-		total_time +=timepassed;
-		float hit_count = Time.timeSinceLevelLoad-lastshot_time;
-		int sec = (int)(hit_count);
+		total_time +=time_left;
+		int sec = (int)(Time.timeSinceLevelLoad-lastshot_time);
 		if(sec >10){
 			print(">10");
 			score+=10;
 		}
 		else if(sec >= 1)
 		{
-			// The float cast keeps the division from truncating: 5/3*100 gives 166.67, which
+			// The float literal keeps the division from truncating: 5/3*100 gives 166.67, which
 			// becomes 166 in the next line. sec is at least 1 here, so there is no divide by zero.
-			float time_div = (float)5/sec*100;
+			float time_div = 5f/sec*100;
 			print("less 10 "+time_div);
 			score+=(int)(time_div);
 		}
@@ -158,13 +155,13 @@ public class GameGUI : MonoBehaviour
 	}
 	void timecount ()
 	{
-		// Called from OnGUI, so it runs on every GUI event, not once per frame. timepassed is
+		// Called from OnGUI, so it runs on every GUI event, not once per frame. time_left is
 		// static and score_count and the wave handlers read it to carry the remaining time into a
 		// new deadline.
-		timepassed = total_time - Time.timeSinceLevelLoad;
+		time_left = total_time - Time.timeSinceLevelLoad;
 		
-		int min = (int)(timepassed / 60);
-		int sec = (int)(timepassed % 60);
+		int min = (int)(time_left / 60);
+		int sec = (int)(time_left % 60);
 		// Both parts are truncated toward zero, so the game ends once less than one second
 		// remains. A negative remainder also ends it.
 		if (min <= 0 && sec <=0) {
@@ -172,7 +169,7 @@ public class GameGUI : MonoBehaviour
 		
 		} else {
 			GUI.DrawTexture (new Rect (Screen.width * 0.55f, Screen.height * 0.02f, Screen.width * 0.14f, Screen.height * 0.1f), empty_bg);
-			GUI.Label (new Rect (Screen.width * 0.595f, Screen.height * 0.035f, Screen.width * 0.08f, Screen.height * 0.05f), min.ToString ("D" + 2) + ":" + sec.ToString ("D" + 2), guiSkin.customStyles [2]);
+			GUI.Label (new Rect (Screen.width * 0.595f, Screen.height * 0.035f, Screen.width * 0.08f, Screen.height * 0.05f), min.ToString ("D2") + ":" + sec.ToString ("D2"), guiSkin.customStyles [2]);
 		}
 	}
 	
@@ -206,10 +203,8 @@ public class GameGUI : MonoBehaviour
 				// cancel_nextwave clears it 3 s later, but WavePoints rises on the first pass, so
 				// the step's condition fails after that.
 				if (wave_invoke) {
-					{
-						Invoke ("start_nextwave", 2);
-						wave_invoke = false;
-					}
+					Invoke ("start_nextwave", 2);
+					wave_invoke = false;
 				}
 				if (isNewWave) {
 					Invoke ("cancel_nextwave", 3);
@@ -222,7 +217,7 @@ public class GameGUI : MonoBehaviour
 					// The deadline becomes now + 35 s plus the time that was left, so leftover
 					// time carries into the new wave.
 					total_time = Time.timeSinceLevelLoad + 35;
-					total_time += timepassed;
+					total_time += time_left;
 					PlayerPrefs.SetInt ("WavePoints", PlayerPrefs.GetInt ("WavePoints") + 1);
 					PlayerPrefs.Save ();
 				}
@@ -230,12 +225,8 @@ public class GameGUI : MonoBehaviour
 			}
 			if (PlayerPrefs.GetInt ("CurrentScore") > 25 && PlayerPrefs.GetInt ("WavePoints") == 2) {
 				if (wave_invoke) {
-					{
-						
-						Invoke ("start_nextwave", 2);
-						wave_invoke = false;
-						
-					}
+					Invoke ("start_nextwave", 2);
+					wave_invoke = false;
 				}
 				if (isNewWave) {
 					Invoke ("cancel_nextwave", 3);
@@ -246,7 +237,7 @@ public class GameGUI : MonoBehaviour
 					Hit_Body.total = 8;
 					vSliderValue = 0;
 					total_time = Time.timeSinceLevelLoad + 40;
-					total_time += timepassed;
+					total_time += time_left;
 					PlayerPrefs.SetInt ("WavePoints", PlayerPrefs.GetInt ("WavePoints") + 1);
 					PlayerPrefs.Save ();
 				}
@@ -261,7 +252,7 @@ public class GameGUI : MonoBehaviour
 					Invoke ("cancel_nextwave", 3);
 					vSliderValue = 0;
 					total_time = Time.timeSinceLevelLoad + 45;
-					total_time += timepassed;
+					total_time += time_left;
 					wavePoint3.SetActive (false);
 					wavePoint4.SetActive (true);
 					Hit_Body.killed = 0;
@@ -273,10 +264,8 @@ public class GameGUI : MonoBehaviour
 			}
 			if (PlayerPrefs.GetInt ("CurrentScore") > 115 && PlayerPrefs.GetInt ("WavePoints") == 4) {
 				if (wave_invoke) {
-					{
-						Invoke ("start_nextwave", 2);
-						wave_invoke = false;
-					}
+					Invoke ("start_nextwave", 2);
+					wave_invoke = false;
 				}
 				if (isNewWave) {
 					Invoke ("cancel_nextwave", 3);
@@ -284,7 +273,7 @@ public class GameGUI : MonoBehaviour
 					wavePoint4.SetActive (false);
 					wavePoint5.SetActive (true);
 					total_time = Time.timeSinceLevelLoad + 60;
-					total_time += timepassed;
+					total_time += time_left;
 					Hit_Body.killed = 0;
 					Hit_Body.total = 12;
 					PlayerPrefs.SetInt ("WavePoints", PlayerPrefs.GetInt ("WavePoints") + 1);
@@ -294,10 +283,8 @@ public class GameGUI : MonoBehaviour
 			}
 			if (PlayerPrefs.GetInt ("CurrentScore") > 175 && PlayerPrefs.GetInt ("WavePoints") == 5) {
 				if (wave_invoke) {
-					{
-						Invoke ("start_nextwave", 2);
-						wave_invoke = false;
-					}
+					Invoke ("start_nextwave", 2);
+					wave_invoke = false;
 				}
 				if (isNewWave) {
 					Invoke ("cancel_nextwave", 3);
@@ -306,7 +293,7 @@ public class GameGUI : MonoBehaviour
 					wavePoint5.SetActive (false);
 					wavePoint6.SetActive (true);
 					total_time = Time.timeSinceLevelLoad + 60;
-					total_time += timepassed;
+					total_time += time_left;
 					Hit_Body.killed = 0;
 					Hit_Body.total = 14;
 					PlayerPrefs.SetInt ("WavePoints", PlayerPrefs.GetInt ("WavePoints") + 1);
@@ -319,8 +306,8 @@ public class GameGUI : MonoBehaviour
 			istexFire = false;
 			for (int i = 0; i < Input.touchCount; i++) {
 			
-				Touch iport = Input.GetTouch (i);
-				if (rectFire.Contains (iport.position))
+				Touch touch = Input.GetTouch (i);
+				if (rectFire.Contains (touch.position))
 					istexFire = true;
 			}
 		} else 
@@ -408,8 +395,8 @@ public class GameGUI : MonoBehaviour
 			}
 			if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.15f), "", guiSkin.customStyles [8])) {
 				Time.timeScale = 1;
-				if (score_added) {
-					score_added = false;
+				if (score_unsaved) {
+					score_unsaved = false;
 					if (scene_no == 1)
 						PlayerPrefs.SetInt ("Best_total", PlayerPrefs.GetInt ("Best_total") + score);
 					else {
@@ -429,8 +416,8 @@ public class GameGUI : MonoBehaviour
 			if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.75f, Screen.width * 0.2f, Screen.height * 0.15f), "", guiSkin.customStyles [9])) {
 				Time.timeScale = 1;
 				isPause = false;
-				if (score_added) {
-					score_added = false;
+				if (score_unsaved) {
+					score_unsaved = false;
 					if (scene_no == 1)
 						PlayerPrefs.SetInt ("Best_total", PlayerPrefs.GetInt ("Best_total") + score);
 					else {
@@ -449,8 +436,7 @@ public class GameGUI : MonoBehaviour
 			else
 				GUI.Label (new Rect (Screen.width * 0.45f, Screen.height * 0.9f, Screen.width * 0.08f, Screen.height * 0.05f), "Score: " + score, guiSkin.customStyles [2]);
 		}
-		// The single & is a non-short-circuit AND of bools, so the result is the same as &&.
-		if (isQuit && !isGameOver & !isPause) {
+		if (isQuit && !isGameOver && !isPause) {
 			GUI.DrawTexture(new Rect(Screen.width*0.0f,Screen.height*0.0f,Screen.width*1.0f,Screen.height*1.0f),background);
 			GUI.Box (new Rect (Screen.width * 0, Screen.height * 0, Screen.width * 1.0f, Screen.height * 1.0f), "");
 			GUI.DrawTexture(new Rect(Screen.width*0.35f ,Screen.height*0.3f , Screen.width*0.3f , Screen.height*0.2f),quit_text);
@@ -462,8 +448,8 @@ public class GameGUI : MonoBehaviour
 			}
 			if (GUI.Button (new Rect (Screen.width * 0.55f, Screen.height * 0.5f, Screen.width * 0.1f, Screen.height * 0.15f), "", guiSkin.customStyles [10])) {
 				Time.timeScale = 1;
-				if (score_added) {
-					score_added = false;
+				if (score_unsaved) {
+					score_unsaved = false;
 					if (scene_no == 1)
 						PlayerPrefs.SetInt ("Best_total", PlayerPrefs.GetInt ("Best_total") + score);
 					else {
@@ -477,11 +463,11 @@ public class GameGUI : MonoBehaviour
 			}
 		}
 		
-		// Checked on every OnGUI call, but the save block runs once because score_added is
+		// Checked on every OnGUI call, but the save block runs once because score_unsaved is
 		// cleared.
 		if (isGameOver && !isPause) {
-			if (score_added) {
-				score_added = false;
+			if (score_unsaved) {
+				score_unsaved = false;
 				Invoke ("showbuttons", 0);
 				if (scene_no == 1)
 					PlayerPrefs.SetInt ("Best_total", PlayerPrefs.GetInt ("Best_total") + score);
@@ -522,8 +508,8 @@ public class GameGUI : MonoBehaviour
 		// explicitly here.
 		if (PlayerPrefs.GetInt ("CurrentScore") >= 250) {
 			isGameEnd = true;
-			if (score_added) {
-				score_added = false;
+			if (score_unsaved) {
+				score_unsaved = false;
 				Invoke ("showbuttons", 0);
 				if (scene_no == 1)
 					PlayerPrefs.SetInt ("Best_total", PlayerPrefs.GetInt ("Best_total") + score);
